@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class BGL0Parallax : MonoBehaviour
+{
+
+    // Update is called once per frame
+
+    void Update()
+    {
+
+        if (Time.timeScale == 1 && GameData.c1l1_end_question == false && GameData.c1l2_end_question == false && GameData.c1l3_end_question == false)
+        {
+
+            float accelY = Input.acceleration.x / 350;
+            transform.Translate(-accelY, 0, 0);
+
+        }
+    }
+}
