@@ -51,12 +51,12 @@ public static class Play
                 break;
             case "tap":
                 var flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
-                var button = Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(b => b.GetType().GetMethod(argument, flags, Type.EmptyTypes) != null);
-                if (button == null)
+                var button = Object.FindObjectsOfType<MonoBehaviour>().Select(b => (script: b, method: b.GetType().GetMethod(argument, flags, Type.EmptyTypes))).FirstOrDefault(b => b.method != null);
+                if (button.method == null)
                 {
                     return "no button " + argument + " here";
                 }
-                button.GetType().GetMethod(argument, flags, Type.EmptyTypes).Invoke(button, null);
+                button.method.Invoke(button.script, null);
                 break;
             case "touch":
             case "leave":
@@ -180,7 +180,7 @@ public static class Play
             screen.Append("  layers x" + layers);
         }
         var sounds = string.Concat(Sounds().Where(s => s.source.playCount > before.GetValueOrDefault(s.source)).Select(s => " " + s.name));
-        var second = (panels != "" ? "  panels" + panels : "") + (mic != null && mic != "" ? "  mic \"" + mic + "\"" : "") + (signs != "" ? "  signs" + signs : "") + (sounds != "" ? "  sounds" + sounds : "");
+        var second = (panels != "" ? "  panels" + panels : "") + (!string.IsNullOrEmpty(mic) ? "  mic \"" + mic + "\"" : "") + (signs != "" ? "  signs" + signs : "") + (sounds != "" ? "  sounds" + sounds : "");
         return second == "" ? screen.ToString() : screen + "\n " + second;
     }
 }
