@@ -106,7 +106,7 @@ public static class Play
             throw new InvalidDataException();
         }
         int frequency = 0;
-        for (int chunk = 12; chunk + 8 <= wav.Length; chunk += 8 + (int)Math.Min(BitConverter.ToUInt32(wav, chunk + 4), (uint)wav.Length))
+        for (int chunk = 12; chunk + 8 <= wav.Length; chunk += 8 + (int)Math.Min((BitConverter.ToUInt32(wav, chunk + 4) + 1L) / 2 * 2, wav.Length))
         {
             var id = Encoding.ASCII.GetString(wav, chunk, 4);
             if (id == "fmt ")

@@ -33,7 +33,7 @@ public class MicListener : MonoBehaviour
                 audio.Play();
             }
 
-            else
+            else if (!Microphone.IsRecording("Built-in Microphone"))
             {
                 audio.clip = Microphone.Start("Built-in Microphone", true, 1, 44100);
             }

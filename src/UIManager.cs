@@ -943,7 +943,7 @@ public class UIManager : MonoBehaviour
             blob_health[18].gameObject.SetActive(true);
             blob_health[19].gameObject.SetActive(true);
 
-            blob_health[20].gameObject.SetActive(true);
+            blob_health[20].gameObject.SetActive(false);
         }
 
 

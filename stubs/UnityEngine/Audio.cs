@@ -77,6 +77,11 @@ namespace UnityEngine
             return recording;
         }
 
+        public static bool IsRecording(string deviceName)
+        {
+            return recording != null;
+        }
+
         // For the host: what the microphone hears, looped; silence while none is set
         public static void SetInput(float[] samples, int frequency)
         {
