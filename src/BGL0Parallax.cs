@@ -11,8 +11,8 @@ public class BGL0Parallax : MonoBehaviour
         if (Time.timeScale == 1 && GameData.c1l1_end_question == false && GameData.c1l2_end_question == false && GameData.c1l3_end_question == false)
         {
 
-            float accelY = Input.acceleration.x / 350;
-            transform.Translate(-accelY, 0, 0);
+            float accelX = Input.acceleration.x / 350;
+            transform.Translate(-accelX, 0, 0);
 
         }
     }

@@ -10,8 +10,8 @@ public class BGL1Parallax : MonoBehaviour
         if (Time.timeScale == 1 && GameData.c1l1_end_question == false && GameData.c1l2_end_question == false && GameData.c1l3_end_question == false)
         {
 
-            float accelY = Input.acceleration.x / 250;
-            transform.Translate(-accelY, 0, 0);
+            float accelX = Input.acceleration.x / 250;
+            transform.Translate(-accelX, 0, 0);
 
         }
     }

@@ -7,8 +7,8 @@ public class BGL3Parallax : MonoBehaviour {
 	void Update () {
         if (Time.timeScale == 1 && GameData.c1l1_end_question == false && GameData.c1l2_end_question == false && GameData.c1l3_end_question == false)
         {
-            float accelY = Input.acceleration.x / 50;
-            transform.Translate(-accelY, 0, 0);
+            float accelX = Input.acceleration.x / 50;
+            transform.Translate(-accelX, 0, 0);
         }
 	}
 }
