@@ -77,9 +77,9 @@ public class PlayerController : MonoBehaviour
 
     void ControlPlayer()
     {
-        float updown = Mathf.Clamp(Input.acceleration.x * 13f, -6.5f, 6.5f);
-        PlayerRigid2D.velocity = new Vector2(updown, PlayerRigid2D.velocity.y);
-        Debug.Log(updown);
+        float runSpeed = Mathf.Clamp(Input.acceleration.x * 13f, -6.5f, 6.5f);
+        PlayerRigid2D.velocity = new Vector2(runSpeed, PlayerRigid2D.velocity.y);
+        Debug.Log(runSpeed);
     }
 
     public void MoveLeftDebug()
