@@ -124,7 +124,7 @@ public class PlayerController : MonoBehaviour
             GameData.player_hit_obstacle = true;
 
             //Knocked Back
-            PlayerRigid2D.GetComponent<Rigidbody2D>().velocity = new Vector2(-4f,4f);
+            PlayerRigid2D.velocity = new Vector2(-4f,4f);
         }
         if(col.gameObject.tag == "Obs_Steams") //Steams Obstacle Gameobject
         {
@@ -134,7 +134,7 @@ public class PlayerController : MonoBehaviour
             GameData.player_hit_obstacle = true;
 
             //Knocked Back
-            PlayerRigid2D.GetComponent<Rigidbody2D>().velocity = new Vector2(-8f,10f);
+            PlayerRigid2D.velocity = new Vector2(-8f,10f);
         }
     }
 
